@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Same draw contract as GUIGame, but receives the menu GameObject.
+/// </summary>
+public interface GUIMenu
+{
+    void DrawGui(GameObject menuInst);
+}

@@ -1,0 +1,31 @@
+using System;
+using System.IO;
+
+public class GameSessionPlayerDisconnectedPacket : Packet
+{
+    public String PlayerName { get; private set; }
+    public Role PlayerRole { get; private set; }
+    public GameSessionPlayerDisconnectedPacket()
+    {
+
+    }
+    public GameSessionPlayerDisconnectedPacket(string playerName, Role playerRole)
+    {
+        this.PlayerName = playerName;
+        this.PlayerRole = playerRole;
+    }
+    public byte GetPacketID()
+    {
+        return 16;
+    }
+    public void ReadFromStream(BinaryReader reader)
+    {
+        PlayerName = reader.ReadString();
+        PlayerRole = (Role)Enum.Parse(typeof(Role), reader.ReadString());
+    }
+    public void WriteOnStream(BinaryWriter writer)
+    {
+        writer.Write(PlayerName);
+        writer.Write(PlayerRole.ToString());
+    }
+}

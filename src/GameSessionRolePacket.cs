@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+
+public class GameSessionRolePacket : Packet
+{
+    public Role Role { get; private set; }
+    public GameSessionRolePacket()
+    {
+    }
+    public GameSessionRolePacket(Role role)
+    {
+        this.Role = role;
+    }
+    public byte GetPacketID()
+    {
+        return 8;
+    }
+    public void ReadFromStream(BinaryReader reader)
+    {
+        this.Role = (Role)Enum.Parse(typeof(Role), reader.ReadString());
+    }
+    public void WriteOnStream(BinaryWriter writer)
+    {
+        writer.Write(this.Role.ToString());
+    }
+}

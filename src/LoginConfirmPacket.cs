@@ -1,0 +1,30 @@
+using System.IO;
+
+public class LoginConfirmPacket : Packet
+{
+    public string Info { get; private set; }
+    public bool Confirm { get; private set; }
+    public LoginConfirmPacket()
+    {
+
+    }
+    public LoginConfirmPacket(bool confirm, string info)
+    {
+        Confirm = confirm;
+        Info = info;
+    }
+    public byte GetPacketID()
+    {
+        return 3;
+    }
+    public void ReadFromStream(BinaryReader reader)
+    {
+        Confirm = reader.ReadBoolean();
+        Info = reader.ReadString();
+    }
+    public void WriteOnStream(BinaryWriter writer)
+    {
+        writer.Write(Confirm);
+        writer.Write(Info);
+    }
+}

@@ -1,0 +1,21 @@
+using System.IO;
+
+public class PingPacket : Packet
+{
+    public PingPacket()
+    {
+
+    }
+    public byte GetPacketID()
+    {
+        return 255;
+    }
+    public void ReadFromStream(BinaryReader reader)
+    {
+
+    }
+    public void WriteOnStream(BinaryWriter writer)
+    {
+
+    }
+}
