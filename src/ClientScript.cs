@@ -94,7 +94,7 @@ public class ClientScript : MonoBehaviour {
                                     ConflictingVersionPacket VersionPacket = received as ConflictingVersionPacket;
 
                                     gameObject.SendMessage("LG_GUI_SetGUI", new GUIGameErreurVersion(VersionPacket.ServerVersion, VersionPacket.Telechargement));
-                                    gameObject.SendMessage("LG_RaiseError");
+                                    gameObject.SendMessage("LG_Game_RaiseError");
                                     manager.SendPacket(new DeconnexionPacket());
                                     Destroy((ClientScript)this);
                                 }

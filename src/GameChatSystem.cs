@@ -43,11 +43,3 @@ public class GameChatSystem {
         }
     }
 }
-
-public enum GameChatChanels {
-    NONE,
-    SPECTATORS,
-    WAITING,
-    LOUPGAROUS,
-    VILLAGEOIS
-}

@@ -399,9 +399,9 @@ public class GameSessionSystem {
                     }
                 }
 
-                // This differs from NextPhase: it treats any two-player end that is not the couple
-                // as a werewolf win, including two villagers.
-                bool coupleVsVWin = (this.survivors.Count == 2) && !coupleWin;
+                // As in NextPhase: two survivors of mixed camps who are not the couple are a werewolf
+                // win, and two villagers are a villager win.
+                bool coupleVsVWin = (this.survivors.Count == 2) && !coupleWin && this.RolePresent(Role.WEREWOLF);
 
                 string msg = coupleWin ? "Le couple a gagné." : ((wwWin || coupleVsVWin) ? "Les loup garous ont gagnés." : "Les villageois ont gagnés.");
 

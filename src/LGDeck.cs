@@ -14,20 +14,20 @@ public class LGDeck
 	{
 		// Textures
 		Textures =  new Dictionary<Role, Texture2D>();
-		Textures.Add(Role.Cupidon, Resources.Load<Texture2D>("Textures/Cupidon"));
-		Textures.Add(Role.Voyante, Resources.Load<Texture2D>("Textures/Voyante"));
-		Textures.Add(Role.Sorciere, Resources.Load<Texture2D>("Textures/Sorciere"));
-		Textures.Add(Role.Voleur, Resources.Load<Texture2D>("Textures/Voleur"));
-		Textures.Add(Role.Villageoi, Resources.Load<Texture2D>("Textures/Villageoi"));
-		Textures.Add(Role.LoupGarou, Resources.Load<Texture2D>("Textures/LoupGarou"));
+		Textures.Add(Role.CUPIDON, Resources.Load<Texture2D>("Textures/Cupidon"));
+		Textures.Add(Role.FORTUNETELLER, Resources.Load<Texture2D>("Textures/Voyante"));
+		Textures.Add(Role.WITCH, Resources.Load<Texture2D>("Textures/Sorciere"));
+		Textures.Add(Role.THIEF, Resources.Load<Texture2D>("Textures/Voleur"));
+		Textures.Add(Role.VILLAGER, Resources.Load<Texture2D>("Textures/Villageoi"));
+		Textures.Add(Role.WEREWOLF, Resources.Load<Texture2D>("Textures/LoupGarou"));
 
 		// Noms
 		Names = new Dictionary<Role, string>();
-		Names.Add(Role.Cupidon, "Cupidon");
-		Names.Add(Role.Voyante, "La voyante");
-		Names.Add(Role.Sorciere, "La sorcière");
-		Names.Add(Role.Voleur, "Le voleur");
-		Names.Add(Role.Villageoi, "Un villageoi");
-		Names.Add(Role.LoupGarou, "Un loup-garou");
+		Names.Add(Role.CUPIDON, "Cupidon");
+		Names.Add(Role.FORTUNETELLER, "La voyante");
+		Names.Add(Role.WITCH, "La sorcière");
+		Names.Add(Role.THIEF, "Le voleur");
+		Names.Add(Role.VILLAGER, "Un villageoi");
+		Names.Add(Role.WEREWOLF, "Un loup-garou");
 	}
 }

@@ -49,6 +49,7 @@ public class ServeurScript : MonoBehaviour
         {
             remoteClient.SendMessage("LG_CloseServeur");
         }
+        tcpListener.Stop();
         Destroy(this);
     }
 }

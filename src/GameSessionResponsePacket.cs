@@ -1,0 +1,6 @@
+/// <summary>
+/// A client's answer to the current game phase, handed to GameSessionSystem.AddResponse.
+/// </summary>
+public interface GameSessionResponsePacket : Packet
+{
+}
