@@ -66,6 +66,12 @@ public class GameTests
 		Play.Until(wolves[0], "Candidats");
 		Assert.Contains(play.Pseudos[wolves[1]] + "\n->\n?", Play.Screen(wolves[1]));
 
+		// At night the werewolves' chat is their own.
+		Play.Type(wolves[0], 1, "Miam");
+		Play.Click(wolves[0], "Envoyer");
+		Play.Until(wolves[1], "Miam");
+		Assert.DoesNotContain("Miam", Play.Screen(villagers[0]));
+
 		Play.Click(wolves[0], play.Pseudos[villagers[0]]);
 		Play.Until(wolves[1], play.Pseudos[wolves[0]] + "\n->\n" + play.Pseudos[villagers[0]]);
 		Play.Click(wolves[1], play.Pseudos[villagers[1]]);
