@@ -11,6 +11,7 @@ public abstract class GUIGameSessionChoice : GUIGameWithChat
 	private bool withSelf;
 	private List<string> choosedPlayers = new List<string>();
 	private bool responseSended = false;
+	private Vector2 scrollPlayers;
 
 	public GUIGameSessionChoice(RemoteServerInfos server, string text, int playersNeeded, bool withSelf) : base(server, text)
 	{
@@ -27,12 +28,15 @@ public abstract class GUIGameSessionChoice : GUIGameWithChat
 		GUI.Box(GUIUtils.AlignOnGrid(3, 7, 15, 2), "Joueurs");
 		GUI.Box(GUIUtils.AlignOnGrid(3, 9, 15, 25), "");
 
-		int nextButtonY = 10;
+		// Three cells per survivor, as in the witch's poison list.
+		scrollPlayers = GUI.BeginScrollView(GUIUtils.AlignOnGrid(4, 10, 14, 23), scrollPlayers, GUIUtils.AlignOnGrid(0, 0, 13, infos.GameSessionSurvivorsName.Length * 3));
+
+		int nextButtonY = 0;
 		foreach(string player in infos.GameSessionSurvivorsName)
 		{
 			if(withSelf || player != infos.Pseudo)
 			{
-				if(GUI.Button(GUIUtils.AlignOnGrid(4, nextButtonY, 13, 2), player))
+				if(GUI.Button(GUIUtils.AlignOnGrid(0, nextButtonY, 13, 2), player))
 				{
 					// A second press drops the choice; past the number needed, the oldest choice goes.
 					if(!choosedPlayers.Remove(player))
@@ -45,6 +49,8 @@ public abstract class GUIGameSessionChoice : GUIGameWithChat
 				nextButtonY += 3;
 			}
 		}
+
+		GUI.EndScrollView();
 
 		GUI.Box(GUIUtils.AlignOnGrid(3, 34, 15, 2), choosedPlayers.Count > 0? string.Join(" + ", choosedPlayers): "[ Personne ]");
 

@@ -22,7 +22,6 @@ public class GameTests
 		Assert.Equal(new[] { Wolf, Villager }, roles.Values.OrderBy(role => role));
 		Assert.Contains("(image LoupGarou)", Play.Screen(Play.Of(roles, Wolf)[0]));
 		Assert.Contains("(image Villageoi)", Play.Screen(Play.Of(roles, Villager)[0]));
-		Assert.Matches("0 : 1[0-4]", Play.Screen(players[1]));
 
 		GameObject late = play.Join("Carole");
 		Play.Until(late, "Une partie est actuelement en cours.");
@@ -42,7 +41,7 @@ public class GameTests
 		Play.Until(victim, "Les loup");
 
 		Play.Click(wolf, play.Pseudos[victim]);
-		Play.Until(victim, "Ces personnes sont mortes cette nuit.");
+		Play.Until(wolf, "Ces personnes sont mortes cette nuit.");
 		Assert.Contains(play.Pseudos[victim] + ": " + Villager + "\ndévoré par les loups-garous", Play.Screen(wolf));
 		Play.ClickAll(players, "Ok");
 

@@ -97,7 +97,7 @@ public class LobbyTests
 		Play.Type(bob, 1, "Bonjour");
 		Play.Click(bob, "Envoyer");
 		Play.Until(host, "] Bobby\nBonjour");
-		Assert.Contains("Bobby [", Play.Screen(bob));
+		Play.Until(bob, "Bobby [");
 		Assert.Single(System.Text.RegularExpressions.Regex.Matches(Play.Screen(host), "\\] Bobby\n"));
 
 		GameObject carol = play.Join("Carole");
@@ -134,6 +134,7 @@ public class LobbyTests
 		Play.Until(host, "Carole");
 		bob.SetActive(false);
 		Play.Frames(500, 0.03f);
+		Play.Until(host, "2 / 6 (min)");
 		Assert.DoesNotContain("Bobby", Play.Screen(host));
 		Assert.Contains("Carole", Play.Screen(host));
 

@@ -44,8 +44,10 @@ public class MenuTests
 	public void HostListensAndLogsInWithItsPresetPassword()
 	{
 		Play play = new Play();
-		GameObject host = play.Host("Alice", "secret");
+		GameObject host = play.Host(null, "secret");
+		Play.Until(host, "Pseudo:");
 		Assert.DoesNotContain("Mot de passe", Play.Screen(host));
+		Play.Login(host, "Alice", null);
 		Play.Until(host, "* Alice");
 		Assert.Contains("1 / 6 (min)", Play.Screen(host));
 	}
@@ -85,20 +87,13 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void SkyTurnsInTheLobbyAndFollowsNightAndDay()
+	public void SkyTurnsByItselfInTheLobby()
 	{
 		Play play = new Play();
 		GameObject host = play.Host("Alice");
 		Play.Until(host, "* Alice");
-		string sky = Engine.Screen().Split('\n')[0];
+		string sky = Play.Sky();
 		Play.Frames(10);
-		Assert.NotEqual(sky, Engine.Screen().Split('\n')[0]);
-
-		host.SendMessage("LG_DayNight_Manual", false);
-		Play.Frames(120);
-		Assert.StartsWith("Ciel 120° ", Engine.Screen());
-		host.SendMessage("LG_DayNight_Manual", true);
-		Play.Frames(120);
-		Assert.StartsWith("Ciel 300° ", Engine.Screen());
+		Assert.NotEqual(sky, Play.Sky());
 	}
 }

@@ -77,7 +77,8 @@ public class Play
 		Type(Menu, 3, password);
 		Click(Menu, "Heberger");
 		GameObject game = NewestGame();
-		Login(game, pseudo, null);
+		if(pseudo != null)
+			Login(game, pseudo, null);
 		Pseudos[game] = pseudo;
 		return game;
 	}
