@@ -14,7 +14,7 @@ public class GUIGameSessionSwapRole : GUIGameTemp
 
 	public void DrawGui(GameObject gameInst)
 	{
-		GUI.Box(GUIUtils.AlignOnGrid(3, 3, 36, 3), "Le voleur a échangé ta carte.");
+		GUI.Box(GUIUtils.AlignOnGrid(3, 3, 36, 3), "Le voleur a échangé deux cartes.");
 
 		GUI.DrawTexture(GUIUtils.AlignOnGrid(8, 8, 10, 16), LGDeck.Textures[from]);
 		GUI.Label(GUIUtils.AlignOnGrid(8, 25, 10, 2), "Tu étais: " + LGDeck.Names[from], GUIUtils.LabelCenter);

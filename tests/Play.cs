@@ -83,14 +83,14 @@ public class Play
 		return game;
 	}
 
-	public GameObject Join(string pseudo, string password = null, int port = 0)
+	public GameObject Join(string pseudo, string password = null)
 	{
 		Menu.SetActive(true);
 		Frames(1);
 		if(Engine.Click(Menu, "Retour"))
 			Frames(2);
 		Click(Menu, "Rejoindre");
-		Type(Menu, 2, "" + (port == 0 ? Port : port));
+		Type(Menu, 2, "" + Port);
 		Click(Menu, "Rejoindre");
 		GameObject game = NewestGame();
 		if(pseudo != null)
@@ -140,7 +140,6 @@ public class Play
 	/// <summary>The host picks the deck and starts; returns each player's role name, from his start screen.</summary>
 	public static Dictionary<GameObject, string> StartGame(GameObject host, GameObject[] players, params string[] cards)
 	{
-		Until(host, "Jouer");
 		Click(host, "Jouer");
 		foreach(string card in cards)
 		{

@@ -32,8 +32,7 @@ namespace UnityEngine
 
 		internal static void End()
 		{
-			if(lines.Count > 0 || screens.ContainsKey(drawing))
-				screens[drawing] = lines;
+			screens[drawing] = lines;
 			if(lines.Count > 0)
 				lastDrawn = drawing;
 		}
@@ -60,8 +59,7 @@ namespace UnityEngine
 		private static bool Take(out string typed)
 		{
 			controls++;
-			bool found = pending.Remove((drawing, controls), out typed);
-			return found;
+			return pending.Remove((drawing, controls), out typed);
 		}
 
 		public static void Box(Rect position, string text)
@@ -164,7 +162,7 @@ namespace UnityEngine
 
 	public enum TextAnchor
 	{
-		UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight
+		MiddleLeft, MiddleCenter, MiddleRight
 	}
 
 	/// <summary>Holds no pixels: there is no renderer.</summary>

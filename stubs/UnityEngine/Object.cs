@@ -27,10 +27,13 @@ namespace UnityEngine
 			copy.components.Clear();
 			foreach(Component component in source.components)
 			{
-				Component clone = component is MonoBehaviour ? (Component)Activator.CreateInstance(component.GetType()) : (Component)component.MemberwiseClone();
+				Component clone = (Component)component.MemberwiseClone();
 				if(component is MonoBehaviour)
+				{
+					clone = (Component)Activator.CreateInstance(component.GetType());
 					foreach(FieldInfo field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 						field.SetValue(clone, field.GetValue(component));
+				}
 				clone.gameObject = copy;
 				copy.components.Add(clone);
 			}
@@ -116,7 +119,6 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
-		public Transform transform { get { return gameObject.transform; } }
 	}
 
 	public class Transform : Component
