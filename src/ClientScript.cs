@@ -57,7 +57,11 @@ public class ClientScript : MonoBehaviour {
      */
     public void LG_Client_Stop()
     {
-        manager.SendPacket(new DeconnexionPacket());
+        if (manager != null)
+        {
+            manager.SendPacket(new DeconnexionPacket());
+            connexion.Close();
+        }
         UnityEngine.Object.Destroy(this);
     }
     
@@ -96,6 +100,7 @@ public class ClientScript : MonoBehaviour {
                                     gameObject.SendMessage("LG_GUI_SetGUI", new GUIGameErreurVersion(VersionPacket.ServerVersion, VersionPacket.Telechargement));
                                     gameObject.SendMessage("LG_Game_RaiseError");
                                     manager.SendPacket(new DeconnexionPacket());
+                                    connexion.Close();
                                     Destroy((ClientScript)this);
                                 }
 
@@ -134,6 +139,7 @@ public class ClientScript : MonoBehaviour {
                                         gameObject.SendMessage("LG_GUI_SetGUI", new GUIGameErreur(resultat.Info));
                                         gameObject.SendMessage("LG_Game_RaiseError");
                                         manager.SendPacket(new DeconnexionPacket());
+                                        connexion.Close();
                                         Destroy((ClientScript)this);
                                     }
                                 }
@@ -169,6 +175,7 @@ public class ClientScript : MonoBehaviour {
                                         gameObject.SendMessage("LG_GUI_SetGUI", new GUIGameErreur("Une partie est actuelement en cours."));
                                         gameObject.SendMessage("LG_Game_RaiseError");
                                         manager.SendPacket(new DeconnexionPacket());
+                                        connexion.Close();
                                         Destroy((ClientScript)this);
                                     }
                                     else
@@ -408,6 +415,7 @@ public class ClientScript : MonoBehaviour {
                         gameObject.SendMessage("LG_GUI_SetGUI", new GUIGameErreur("Connexion avec le serveur perdu."));
                         gameObject.SendMessage("LG_Stop_Timer");
                         gameObject.SendMessage("LG_Game_RaiseError");
+                        connexion.Close();
                         Destroy(this);
                     }
                 }

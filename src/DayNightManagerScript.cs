@@ -42,12 +42,13 @@ public class DayNightManagerScript : MonoBehaviour {
 
     /// <summary>
     /// This only restarts the transition when leaving auto mode or switching day and night.
-    /// Repeated calls with the same value are ignored.
+    /// Repeated calls with the same value are ignored. A transition still running is stopped first.
     /// </summary>
     public void LG_DayNight_Manual(bool day) {
         if(this.auto || this.actual != day) {
             this.auto = false;
             this.actual = day;
+            StopAllCoroutines();
             StartCoroutine(this.Slerp(day));
         }
     }

@@ -27,13 +27,14 @@ public class GameSessionSystem {
     private Dictionary<RemotePlayer, Role> survivors;
     /// <summary>
     /// Players who died this night or day. They stay in survivors until the next dead phase
-    /// resolves them.
+    /// resolves them, or until they leave.
     /// </summary>
     private Dictionary<RemotePlayer, DeathReason> deadPlayers;
 
     private Type expectedResponseType;
     private List<RemotePlayer> expectedResponses;
     private List<GameSessionResponsePacket> responses;
+    private List<RemotePlayer> respondedPlayers;
     /// <summary>
     /// Either null or the two lovers. It is reset to null once one lover dies or disconnects.
     /// </summary>
@@ -78,6 +79,7 @@ public class GameSessionSystem {
             this.deadPlayers = new Dictionary<RemotePlayer, DeathReason>();
             this.expectedResponses = new List<RemotePlayer>();
             this.responses = new List<GameSessionResponsePacket>();
+            this.respondedPlayers = new List<RemotePlayer>();
             
             // Shuffling empties the array that was passed in.
             deck = this.MelangerCartes(deck);
@@ -220,6 +222,7 @@ public class GameSessionSystem {
     private void StartPhase(GamePhase phase) {
         this.expectedResponses.Clear();
         this.responses.Clear();
+        this.respondedPlayers.Clear();
 
         this.serverInstance.SendPacketToAll(new GameSessionSurvivorsName(this.GetSurvivorsNames()));
 
@@ -453,9 +456,8 @@ public class GameSessionSystem {
                     GameSessionCupidonResponsePacket response = (GameSessionCupidonResponsePacket)this.responses[0];
                     RemotePlayer player1 = this.serverInstance.GetPlayer(response.Player1);
                     RemotePlayer player2 = this.serverInstance.GetPlayer(response.Player2);
-                    // Targets are not checked against survivors. Any connected player can be
-                    // paired.
-                    if (player1 != null && player2 != null) {
+                    // Only two different survivors can be paired.
+                    if (player1 != null && player2 != null && player1 != player2 && this.survivors.ContainsKey(player1) && this.survivors.ContainsKey(player2)) {
                         player1.SendPacket(new GameSessionLovePacket(response.Player1, response.Player2));
                         player2.SendPacket(new GameSessionLovePacket(response.Player1, response.Player2));
 
@@ -590,6 +592,7 @@ public class GameSessionSystem {
             if (this.survivors.ContainsKey(player)) {
                 Role oldRole = this.survivors[player];
                 this.survivors.Remove(player);
+                this.deadPlayers.Remove(player);
                 foreach (RemotePlayer others in this.survivors.Keys) {
                     others.SendPacket(new GameSessionPlayerDisconnectedPacket(player.Infos.Pseudo, oldRole));
                 }
@@ -619,10 +622,12 @@ public class GameSessionSystem {
     }
 
     public void AddResponse(RemotePlayer player, GameSessionResponsePacket packet) {
-        // Late, unsolicited or wrongly typed responses are ignored, as are duplicates from players
-        // who are not expected. A repeat from an expected player is still added.
-        if (this.expectedResponses.Contains(player) && packet.GetType() == this.expectedResponseType)
+        // Late, unsolicited or wrongly typed responses are ignored, and so is a repeat from a player
+        // who has already answered this phase.
+        if (this.expectedResponses.Contains(player) && !this.respondedPlayers.Contains(player) && packet.GetType() == this.expectedResponseType) {
             this.responses.Add(packet);
+            this.respondedPlayers.Add(player);
+        }
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ public class NetworkTask
     Task task;
     ConnexionTaskAction action;
     
-    bool done = false;
+    volatile bool done = false;
     public bool Done
     {
         get

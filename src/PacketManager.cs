@@ -74,6 +74,7 @@ public abstract class PacketManager
 
         if (reading && (readedBytes == packetLength))
         {
+            reading = false;
             if (packetRegistry.ContainsKey(packetID))
             {
                 MemoryStream stream = new MemoryStream(packetBytes, 0, readedBytes);
@@ -87,14 +88,11 @@ public abstract class PacketManager
                 }
                   
 
-                reading = false;
                 return received;
 
             }
             else
             {
-                reading = false;
-
                 Debug.Log(LoggerPrefix() + "Unknow packet received.");
                 return null;
             }

@@ -123,6 +123,7 @@ public class RemoteClientScript : MonoBehaviour
             {
                 Debug.Log("Connexion perdu: " + (playerInstance.Infos.Pseudo != "" ? playerInstance.Infos.Pseudo : "Unknow player"));
                 serverInstance.DisconnectPlayer(playerInstance);
+                connexion.Close();
                 Destroy(gameObject);
             }
         }
@@ -145,6 +146,7 @@ public class RemoteClientScript : MonoBehaviour
     public void LG_CloseServeur()
     {
         manager.SendPacket(new ServerClosePacket());
+        connexion.Close();
         Destroy(gameObject);
     }
 }

@@ -54,6 +54,30 @@ public class GameTests
 	}
 
 	[Fact]
+	public void NightsVictimWhoLeavesBeforeDawnDoesNotStopTheGame()
+	{
+		Play play = new Play();
+		GameObject[] players = play.Players("Alice", "Bobby", "Carole", "David");
+		Dictionary<GameObject, string> roles = Play.StartGame(players[0], players, "La sorcière", Wolf, Villager, Villager);
+		Play.ClickAll(players, "Ok");
+		GameObject witch = Play.Of(roles, "La sorcière")[0], wolf = Play.Of(roles, Wolf)[0];
+		GameObject victim = Play.Of(roles, Villager).First(villager => villager != players[0]);
+		Play.Until(wolf, "Candidats");
+		Play.Click(wolf, play.Pseudos[victim]);
+		Play.Until(witch, "Cette Personne est morte:\n" + play.Pseudos[victim]);
+
+		Engine.Press(KeyCode.Escape);
+		Play.Frames(2);
+		Play.Click(victim, "Déconnexion");
+		Play.ClickAll(players.Where(player => player != victim), "Reprendre le jeu");
+		// The server drops him before the witch answers.
+		for(int i = 0; i < 3000 && GameObject.FindGameObjectsWithTag("RemoteClient").Length > 3; i++)
+			Play.Frames(1);
+		Play.Click(witch, "Valider");
+		Play.Until(wolf, "Ces personnes sont mortes cette nuit.");
+	}
+
+	[Fact]
 	public void WerewolvesSeeEachOthersBallotsAndATieKillsNobody()
 	{
 		Play play = new Play();

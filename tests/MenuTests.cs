@@ -53,7 +53,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void HostingOnAPortInUseShowsTheErrorAndRetourBringsTheMenuBack()
+	public void HostingOnAPortInUseOrABadAddressShowsTheErrorAndRetourBringsTheMenuBack()
 	{
 		Play play = new Play();
 		TcpListener taken = new TcpListener(IPAddress.Loopback, play.Port);
@@ -70,6 +70,10 @@ public class MenuTests
 			Play.Click(game, "Retour");
 			Assert.True(play.Menu.activeSelf);
 			Assert.DoesNotContain(game, Engine.Scene);
+
+			Play.Type(play.Menu, 1, "localhost");
+			Play.Click(play.Menu, "Heberger");
+			Play.Until(play.NewestGame(), "invalid IP address");
 		}
 		finally
 		{
@@ -87,7 +91,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void SkyTurnsByItselfInTheLobby()
+	public void SkyTurnsByItselfInTheLobbyAndStopsAtTheLastPhaseAsked()
 	{
 		Play play = new Play();
 		GameObject host = play.Host("Alice");
@@ -95,5 +99,12 @@ public class MenuTests
 		string sky = Play.Sky();
 		Play.Frames(10);
 		Assert.NotEqual(sky, Play.Sky());
+
+		// Night comes while the sky still turns to day: it ends at night.
+		host.SendMessage("LG_DayNight_Manual", true);
+		Play.Frames(50);
+		host.SendMessage("LG_DayNight_Manual", false);
+		Play.Frames(110);
+		Assert.StartsWith("Ciel 120° ", Play.Sky());
 	}
 }

@@ -154,6 +154,11 @@ namespace UnityEngine
 			coroutine.Step();
 			return coroutine;
 		}
+
+		public void StopAllCoroutines()
+		{
+			Engine.coroutines.RemoveAll(c => c.owner == this);
+		}
 	}
 
 	public class Coroutine
