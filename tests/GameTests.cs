@@ -66,10 +66,7 @@ public class GameTests
 		Play.Click(wolf, play.Pseudos[victim]);
 		Play.Until(witch, "Cette Personne est morte:\n" + play.Pseudos[victim]);
 
-		Engine.Press(KeyCode.Escape);
-		Play.Frames(2);
-		Play.Click(victim, "Déconnexion");
-		Play.ClickAll(players.Where(player => player != victim), "Reprendre le jeu");
+		Play.Leave(victim, players);
 		// The server drops him before the witch answers.
 		for(int i = 0; i < 3000 && GameObject.FindGameObjectsWithTag("RemoteClient").Length > 3; i++)
 			Play.Frames(1);
@@ -125,10 +122,7 @@ public class GameTests
 		// A villager who is not the host leaves during the vote: the others need not wait for him.
 		GameObject leaver = villagers.First(villager => villager != players[0]);
 		villagers.Remove(leaver);
-		Engine.Press(KeyCode.Escape);
-		Play.Frames(2);
-		Play.Click(leaver, "Déconnexion");
-		Play.ClickAll(players.Where(player => player != leaver), "Reprendre le jeu");
+		Play.Leave(leaver, players);
 		Play.Click(wolf, play.Pseudos[villagers[0]]);
 		foreach(GameObject villager in villagers)
 			Play.Click(villager, play.Pseudos[wolf]);

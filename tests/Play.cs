@@ -137,6 +137,15 @@ public class Play
 			Click(player, button);
 	}
 
+	/// <summary>The leaver quits through the Escape menu; the other players, who see that menu too, resume.</summary>
+	public static void Leave(GameObject leaver, IEnumerable<GameObject> players)
+	{
+		Engine.Press(KeyCode.Escape);
+		Frames(2);
+		Click(leaver, "Déconnexion");
+		ClickAll(players.Where(player => player != leaver), "Reprendre le jeu");
+	}
+
 	/// <summary>The host picks the deck and starts; returns each player's role name, from his start screen.</summary>
 	public static Dictionary<GameObject, string> StartGame(GameObject host, GameObject[] players, params string[] cards)
 	{
