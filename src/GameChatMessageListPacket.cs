@@ -13,7 +13,7 @@ public class GameChatMessageListPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 23;
+        return ProtocoleServeur.GAMECHAT_LIST_MESSAGES;
     }
     public void ReadFromStream(BinaryReader reader)
     {

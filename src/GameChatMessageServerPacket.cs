@@ -12,7 +12,7 @@ public class GameChatMessageServerPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 22;
+        return ProtocoleServeur.GAMECHAT_MESSAGE;
     }
     public void ReadFromStream(BinaryReader reader)
     {

@@ -15,7 +15,7 @@ public class GameSessionDeadSurvivorsPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 15;
+        return ProtocoleServeur.GAMESESSION_DEADSURVIVORS;
     }
     public void ReadFromStream(BinaryReader reader)
     {

@@ -16,7 +16,7 @@ public class GameSessionDivinationPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 13;
+        return ProtocoleServeur.GAMESESSION_DIVINATION;
     }
     public void ReadFromStream(BinaryReader reader)
     {

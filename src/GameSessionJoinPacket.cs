@@ -20,7 +20,7 @@ public class GameSessionJoinPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 5;
+        return ProtocoleServeur.GAMESESSION_JOIN;
     }
     public void ReadFromStream(BinaryReader reader)
     {

@@ -14,7 +14,7 @@ public class GameSessionLovePacket : Packet
     }
     public byte GetPacketID()
     {
-        return 12;
+        return ProtocoleServeur.GAMESESSION_LOVE;
     }
     public void ReadFromStream(BinaryReader reader)
     {

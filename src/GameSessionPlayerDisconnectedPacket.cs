@@ -16,7 +16,7 @@ public class GameSessionPlayerDisconnectedPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 16;
+        return ProtocoleServeur.GAMESESSION_PLAYERDISCONNECTED;
     }
     public void ReadFromStream(BinaryReader reader)
     {

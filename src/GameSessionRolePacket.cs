@@ -13,7 +13,7 @@ public class GameSessionRolePacket : Packet
     }
     public byte GetPacketID()
     {
-        return 8;
+        return ProtocoleServeur.GAMESESSION_ROLE;
     }
     public void ReadFromStream(BinaryReader reader)
     {

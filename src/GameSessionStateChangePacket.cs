@@ -13,7 +13,7 @@ public class GameSessionStateChangePacket : Packet
     }
     public byte GetPacketID()
     {
-        return 7;
+        return ProtocoleServeur.GAMESESSION_STATE_CHANGE;
     }
     public void ReadFromStream(BinaryReader reader)
     {

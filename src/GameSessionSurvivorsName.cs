@@ -14,7 +14,7 @@ public class GameSessionSurvivorsName : Packet
     }
     public byte GetPacketID()
     {
-        return 10;
+        return ProtocoleServeur.GAMESESSION_SURVIVORSNAME;
     }
     public void ReadFromStream(BinaryReader reader)
     {

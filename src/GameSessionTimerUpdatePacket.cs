@@ -13,7 +13,7 @@ public class GameSessionTimerUpdatePacket : Packet
     }
     public byte GetPacketID()
     {
-        return 14;
+        return ProtocoleServeur.GAMESESSION_TIMERUPDATE;
     }
     public void ReadFromStream(BinaryReader reader)
     {

@@ -14,7 +14,7 @@ public class GameSessionVictoryPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 17;
+        return ProtocoleServeur.GAMESESSION_VICTORY;
     }
     public void ReadFromStream(BinaryReader reader)
     {

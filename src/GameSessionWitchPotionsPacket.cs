@@ -15,7 +15,7 @@ public class GameSessionWitchPotionsPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 18;
+        return ProtocoleServeur.GAMESESSION_WITCHPOTIONS;
     }
     public void ReadFromStream(BinaryReader reader)
     {

@@ -15,7 +15,7 @@ public class GameVoteOptionListPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 20;
+        return ProtocoleServeur.GAMEVOTE_LIST_OPTION;
     }
     public void ReadFromStream(BinaryReader reader)
     {

@@ -15,7 +15,7 @@ public class GameVoteSubmitListPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 19;
+        return ProtocoleServeur.GAMEVOTE_LIST_SUBMIT;
     }
     public void ReadFromStream(BinaryReader reader)
     {

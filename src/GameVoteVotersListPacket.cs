@@ -14,7 +14,7 @@ public class GameVoteVotersListPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 21;
+        return ProtocoleServeur.GAMEVOTE_LIST_VOTERS;
     }
     public void ReadFromStream(BinaryReader reader)
     {

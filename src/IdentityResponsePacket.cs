@@ -20,7 +20,7 @@ public class IdentityResponsePacket : Packet
 
     public byte GetPacketID()
     {
-        return (ProtocoleClient.IDENTITY_RESPONSE);
+        return ProtocoleClient.IDENTITY_RESPONSE;
     }
 
     public void ReadFromStream(BinaryReader reader)

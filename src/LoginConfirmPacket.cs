@@ -15,7 +15,7 @@ public class LoginConfirmPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 3;
+        return ProtocoleServeur.LOGIN_CONFIRM;
     }
     public void ReadFromStream(BinaryReader reader)
     {

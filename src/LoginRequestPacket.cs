@@ -13,7 +13,7 @@ public class LoginRequestPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 2;
+        return ProtocoleServeur.LOGIN_REQUEST;
     }
     public void ReadFromStream(BinaryReader reader)
     {

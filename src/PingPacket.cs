@@ -8,7 +8,7 @@ public class PingPacket : Packet
     }
     public byte GetPacketID()
     {
-        return 255;
+        return ProtocoleServeur.PING;
     }
     public void ReadFromStream(BinaryReader reader)
     {

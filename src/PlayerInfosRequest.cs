@@ -4,7 +4,7 @@ public class PlayerInfosRequest : Packet
 {
     public byte GetPacketID()
     {
-        return (ProtocoleClient.PLAYERS_INFOS_REQUEST);
+        return ProtocoleClient.PLAYERS_INFOS_REQUEST;
     }
 
     public void ReadFromStream(BinaryReader reader)

@@ -4,7 +4,7 @@ public class ServerClosePacket : Packet
 {
     public byte GetPacketID()
     {
-        return 254;
+        return ProtocoleServeur.CLOSE;
     }
     public void ReadFromStream(BinaryReader reader)
     {
