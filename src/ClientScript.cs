@@ -375,7 +375,7 @@ public class ClientScript : MonoBehaviour {
                                 if (received is GameSessionVictoryPacket)
                                 {
                                     GameSessionVictoryPacket GSv = received as GameSessionVictoryPacket;
-                                    ServerInfos.GameSesisonVictoryMessage = GSv.Message;
+                                    ServerInfos.GameSessionVictoryMessage = GSv.Message;
                                 }
                                 if (received is GameSessionWitchPotionsPacket)
                                 {

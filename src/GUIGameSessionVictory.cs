@@ -13,7 +13,7 @@ public class GUIGameSessionVictory : GUIGame
 	public void DrawGui(GameObject gameInst)
 	{
 		// Victory screen
-		GUI.Box(GUIUtils.AlignOnGrid(3, 3, 36, 3), infos.GameSesisonVictoryMessage ?? "");
+		GUI.Box(GUIUtils.AlignOnGrid(3, 3, 36, 3), infos.GameSessionVictoryMessage ?? "");
 
 		if(!responseSended)
 		{

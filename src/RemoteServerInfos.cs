@@ -19,7 +19,7 @@ public class RemoteServerInfos
 
     public Dictionary<string, DeadInfos> GameSessionDeadSurvivors { get; set; }
 
-    public string GameSesisonVictoryMessage { get; set; }
+    public string GameSessionVictoryMessage { get; set; }
 
     public bool GameSessionWitchRevivePotion { get; set; }
 
