@@ -62,7 +62,7 @@ public class ClientScript : MonoBehaviour {
             manager.SendPacket(new DeconnexionPacket());
             connexion.Close();
         }
-        UnityEngine.Object.Destroy(this);
+        Destroy(this);
     }
     
     /**
@@ -101,7 +101,7 @@ public class ClientScript : MonoBehaviour {
                                     gameObject.SendMessage("LG_Game_RaiseError");
                                     manager.SendPacket(new DeconnexionPacket());
                                     connexion.Close();
-                                    Destroy((ClientScript)this);
+                                    Destroy(this);
                                 }
 
                                 if (received is IdentityRequestPacket)
@@ -140,7 +140,7 @@ public class ClientScript : MonoBehaviour {
                                         gameObject.SendMessage("LG_Game_RaiseError");
                                         manager.SendPacket(new DeconnexionPacket());
                                         connexion.Close();
-                                        Destroy((ClientScript)this);
+                                        Destroy(this);
                                     }
                                 }
                                 if (received is ServerClosePacket)
@@ -176,7 +176,7 @@ public class ClientScript : MonoBehaviour {
                                         gameObject.SendMessage("LG_Game_RaiseError");
                                         manager.SendPacket(new DeconnexionPacket());
                                         connexion.Close();
-                                        Destroy((ClientScript)this);
+                                        Destroy(this);
                                     }
                                     else
                                     {
@@ -240,7 +240,7 @@ public class ClientScript : MonoBehaviour {
                                         case GamePhase.THIEF_PHASE:
                                             gameObject.SendMessage("LG_DayNight_Manual", false);
                                             gameObject.SendMessage("LG_DayNight_Manual", false);
-                                            if (ServerInfos.GameSessionRole == global::Role.THIEF)
+                                            if (ServerInfos.GameSessionRole == Role.THIEF)
                                             {
                                                 gameObject.SendMessage("LG_GUI_SetGUI", new GUIGameSessionThief(ServerInfos));
                                             }
@@ -252,7 +252,7 @@ public class ClientScript : MonoBehaviour {
                                             break;
                                         case GamePhase.CUPIDON_PHASE:
                                             gameObject.SendMessage("LG_DayNight_Manual", false);
-                                            if (ServerInfos.GameSessionRole == global::Role.CUPIDON)
+                                            if (ServerInfos.GameSessionRole == Role.CUPIDON)
                                             {
                                                 gameObject.SendMessage("LG_GUI_SetGUI", new GUIGameSessionCupidon(ServerInfos));
                                             }
@@ -264,7 +264,7 @@ public class ClientScript : MonoBehaviour {
                                             break;
                                         case GamePhase.FORTUNETELLER_PHASE:
                                             gameObject.SendMessage("LG_DayNight_Manual", false);
-                                            if (ServerInfos.GameSessionRole == global::Role.FORTUNETELLER)
+                                            if (ServerInfos.GameSessionRole == Role.FORTUNETELLER)
                                             {
                                                 gameObject.SendMessage("LG_GUI_SetGUI", new GUIGameSessionFortuneteller(ServerInfos));
                                             }
@@ -276,7 +276,7 @@ public class ClientScript : MonoBehaviour {
                                             break;
                                         case GamePhase.WEREWOLF_PHASE:
                                             gameObject.SendMessage("LG_DayNight_Manual", false);
-                                            if (ServerInfos.GameSessionRole == global::Role.WEREWOLF)
+                                            if (ServerInfos.GameSessionRole == Role.WEREWOLF)
                                             {
                                                 gameObject.SendMessage("LG_GUI_SetGUI", new GUIGameVote(ServerInfos,"Loup garou, choisis la personne qui sentira tes griffes le transpercer ce soir."));
                                             }
@@ -287,7 +287,7 @@ public class ClientScript : MonoBehaviour {
                                             break;
                                         case GamePhase.WITCH_PHASE:
                                             gameObject.SendMessage("LG_DayNight_Manual", false);
-                                            if (ServerInfos.GameSessionRole == global::Role.WITCH)
+                                            if (ServerInfos.GameSessionRole == Role.WITCH)
                                             {
                                                 gameObject.SendMessage("LG_GUI_SetGUI", new GUIGameSessionWitch(ServerInfos));
                                             }
@@ -303,7 +303,7 @@ public class ClientScript : MonoBehaviour {
                                             break;
                                         case GamePhase.VILLAGER_PHASE:
                                             gameObject.SendMessage("LG_DayNight_Manual", true);
-                                            if (ServerInfos.GameSessionRole != global::Role.NONE)
+                                            if (ServerInfos.GameSessionRole != Role.NONE)
                                             {
                                                 gameObject.SendMessage("LG_GUI_SetGUI", new GUIGameVote(ServerInfos, "Choisit la personne que tu veut éliminer."));
                                             }

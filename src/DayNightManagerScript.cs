@@ -16,7 +16,7 @@ public class DayNightManagerScript : MonoBehaviour {
 
     private void Update() {
         if (auto)
-            this.actualRot += 1* Time.deltaTime * 5;
+            this.actualRot += Time.deltaTime * 5;
 
         // The angle is converted to radians with the sign flipped, so sprites are least
         // blue-tinted near 90° and fully white at 0° and 180°. For example, at 90° the red and

@@ -57,19 +57,19 @@ public class GUIUtils
 	{
 		// The screen is a 42x42 grid, so cells are not square unless the screen is; at 1920x1080 a
 		// cell is about 45.7 by 25.7 px.
-		float cellWidth = (float) Screen.width / 42f;
-		float cellHeight = (float) Screen.height / 42f;
+		float cellWidth = Screen.width / 42f;
+		float cellHeight = Screen.height / 42f;
 
 		return new Rect(cellWidth * x, cellHeight * y, cellWidth * width, cellHeight * height);
 	}
 
 	public static Rect AlignOnGridCenter(int x, int y, int width, int height, float size)
 	{
-		float cellWidth = (float) Screen.width / 42f;
-		float cellHeight = (float) Screen.height / 42f;
+		float cellWidth = Screen.width / 42f;
+		float cellHeight = Screen.height / 42f;
 
-		float cellxCenter = cellWidth * (float)x + cellWidth * (float)width / 2f;
-		float cellyCenter = cellHeight * (float)y + cellHeight * (float)height / 2f;
+		float cellxCenter = cellWidth * x + cellWidth * width / 2f;
+		float cellyCenter = cellHeight * y + cellHeight * height / 2f;
 
 
 		// Returns a square of size*cellHeight sides centred in the cell block, using height for

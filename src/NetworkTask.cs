@@ -36,7 +36,7 @@ public class NetworkTask
     public NetworkTask(ConnexionTaskAction action)
     {
         this.action = action;
-        this.task = new Task(()=> { try { action(); success = true; message = null; } catch (Exception e) { success = false; message = e.Message;  Debug.Log(e.StackTrace); } done = true;  return; });
+        this.task = new Task(()=> { try { action(); success = true; message = null; } catch (Exception e) { success = false; message = e.Message;  Debug.Log(e.StackTrace); } done = true; });
     }
     public void Start()
     {
