@@ -385,9 +385,9 @@ public class ClientScript : MonoBehaviour {
                                 }
                                 if (received is GameVoteVotersListPacket)
                                 {
-                                    GameVoteVotersListPacket GSv = received as GameVoteVotersListPacket;
+                                    GameVoteVotersListPacket GVv = received as GameVoteVotersListPacket;
 
-                                    ServerInfos.GameVoteVoters = GSv.Voters;
+                                    ServerInfos.GameVoteVoters = GVv.Voters;
                                 }
                                 if (received is GameChatMessageListPacket)
                                 {

@@ -536,9 +536,9 @@ public class GameSessionSystem {
                 break;
 
             case GamePhase.VILLAGER_PHASE:
-                string devourPlP = this.serverInstance.GameVote.StopVoting();
-                if (devourPlP != "") {
-                    RemotePlayer dyingPlayer = this.serverInstance.GetPlayer(devourPlP);
+                string eliminatedPl = this.serverInstance.GameVote.StopVoting();
+                if (eliminatedPl != "") {
+                    RemotePlayer dyingPlayer = this.serverInstance.GetPlayer(eliminatedPl);
                     if (dyingPlayer != null)
                         this.deadPlayers[dyingPlayer] = DeathReason.VILLAGER_KILL;
                 }
