@@ -239,7 +239,6 @@ public class ClientScript : MonoBehaviour {
                                             break;
                                         case GamePhase.THIEF_PHASE:
                                             gameObject.SendMessage("LG_DayNight_Manual", false);
-                                            gameObject.SendMessage("LG_DayNight_Manual", false);
                                             if (ServerInfos.GameSessionRole == Role.THIEF)
                                             {
                                                 gameObject.SendMessage("LG_GUI_SetGUI", new GUIGameSessionThief(ServerInfos));
